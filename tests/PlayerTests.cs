@@ -52,8 +52,9 @@ public class PlayerTests
     {
         Run("+wood");
         Assert.Equal(2, Program.Player.gameObject.layer);
+        PlayerController.CameraCheckFlag = false;
         Run("-wood, +rock, -rock");
-        Assert.True(Program.Player.gameObject.layer == 1 && Scene == "SampleScene");
+        Assert.True(Program.Player.gameObject.layer == 1 && Scene == "SampleScene" && !PlayerController.CameraCheckFlag);
     }
 
     [Fact]
