@@ -110,7 +110,7 @@ public class PlayerController : MonoBehaviour
             moveFlg = false;
             // Horizontal velocity is zeroed here because PlayerMove, which normally sets it every
             // frame, stops running once moveFlg is false.
-            rb2d.velocity = new Vector2(0, 0);
+            rb2d.velocity = Vector2.zero;
         }
 
     }
